@@ -7,6 +7,8 @@ namespace SelbeBex.BigData.Common.Communication.Transfer
 {
     public class Client
     {
+        private static XmlSerializer serializer = new XmlSerializer(typeof(PObject));
+
         private IPAddress address;
 
         private int port;
@@ -19,7 +21,6 @@ namespace SelbeBex.BigData.Common.Communication.Transfer
 
         public object ConnectToServer(object obj)
         {
-            XmlSerializer serializer = new XmlSerializer(typeof(PObject));
             try
             {
                 using (TcpClient tcpClient = new TcpClient())
