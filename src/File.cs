@@ -7,9 +7,13 @@ namespace SelbeBex.BigData.FileSystem
     {
         public static void AppendText(string fileName, object obj)
         {
-            // Each append runs on its own thread, so the caller gets no result or error, and
-            // appends from separate calls may arrive in any order.
+            // Each append runs on its own thread, so the caller gets no result or error; the
+            // appends are sent in the order of the calls.
             PObject pobj = new PObject(fileName, obj);
+            lock (pending)
+            {
+                pending.Enqueue(pobj);
+            }
             System.Threading.ParameterizedThreadStart pts = new System.Threading.ParameterizedThreadStart(appendText);
             System.Threading.Thread thread = new System.Threading.Thread(pts);
             thread.Start(pobj);
@@ -17,9 +21,12 @@ namespace SelbeBex.BigData.FileSystem
 
         private static void appendText(object pobj)
         {
-            pobj = (PObject)pobj;
-            Client client = new Client(Config.MasterIP, Config.WritePort);
-            client.ConnectToServer(pobj);
+            lock (pending)
+            {
+                pobj = pending.Dequeue();
+                Client client = new Client(Config.MasterIP, Config.WritePort);
+                client.ConnectToServer(pobj);
+            }
         }
 
         public static object ReadLine(string fileName, int lineNum)
@@ -44,5 +51,7 @@ namespace SelbeBex.BigData.FileSystem
         /// initialization failure.
         /// </summary>
         private static Config Config = new Config();
+
+        private static System.Collections.Generic.Queue<PObject> pending = new System.Collections.Generic.Queue<PObject>();
     }
 }

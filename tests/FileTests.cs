@@ -14,10 +14,15 @@ namespace SelbeBex.BigData.FileSystem.Tests
         [Fact]
         public void AppendTextThenReadLine()
         {
-            File.AppendText("appended", "first");
-            Assert.Equal("first", WaitForLine("appended", 0));
-            File.AppendText("appended", "second");
-            Assert.Equal("second", WaitForLine("appended", 1));
+            for (int i = 0; i < 10; i++)
+            {
+                File.AppendText("appended", i);
+            }
+            WaitForLine("appended", 9);
+            for (int i = 0; i < 10; i++)
+            {
+                Assert.Equal(i.ToString(), File.ReadLine("appended", i));
+            }
         }
 
         [Fact]
