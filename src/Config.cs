@@ -19,7 +19,7 @@ namespace SelbeBex.BigData.FileSystem
             string[] lines = System.IO.File.ReadAllLines(@"FileSystem.config");
             // Lines are positional: master address, write port, read port. Each value is the text
             // between the first and second colon; a missing line or malformed value throws.
-            MasterIP = System.Net.IPAddress.Parse(lines[0].Split(':')[1]);
+            MasterIP = IPAddress.Parse(lines[0].Split(':')[1]);
             WritePort = int.Parse(lines[1].Split(':')[1]);
             ReadPort = int.Parse(lines[2].Split(':')[1]);
         }
