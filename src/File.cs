@@ -14,8 +14,7 @@ namespace SelbeBex.BigData.FileSystem
             {
                 pending.Enqueue(pobj);
             }
-            System.Threading.ParameterizedThreadStart pts = new System.Threading.ParameterizedThreadStart(appendText);
-            System.Threading.Thread thread = new System.Threading.Thread(pts);
+            System.Threading.Thread thread = new System.Threading.Thread(appendText);
             thread.Start(pobj);
         }
 
