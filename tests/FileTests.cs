@@ -32,7 +32,7 @@ namespace SelbeBex.BigData.FileSystem.Tests
             Assert.Equal(-1, File.ReadLine("missing", 0));
         }
 
-        private static object WaitForLine(string fileName, int lineNum)
+        private static void WaitForLine(string fileName, int lineNum)
         {
             object result = File.ReadLine(fileName, lineNum);
             for (int i = 0; i < 100 && result.Equals(-1); i++)
@@ -40,7 +40,6 @@ namespace SelbeBex.BigData.FileSystem.Tests
                 System.Threading.Thread.Sleep(50);
                 result = File.ReadLine(fileName, lineNum);
             }
-            return result;
         }
     }
 }
