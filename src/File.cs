@@ -15,14 +15,14 @@ namespace SelbeBex.BigData.FileSystem
                 pending.Enqueue(pobj);
             }
             System.Threading.Thread thread = new System.Threading.Thread(appendText);
-            thread.Start(pobj);
+            thread.Start();
         }
 
-        private static void appendText(object pobj)
+        private static void appendText()
         {
             lock (pending)
             {
-                pobj = pending.Dequeue();
+                PObject pobj = pending.Dequeue();
                 Client client = new Client(Config.MasterIP, Config.WritePort);
                 client.ConnectToServer(pobj);
             }
